@@ -1,0 +1,4 @@
+namespace AspxWork.OSDWindow {
+    public class OSDWindow : EvreNia.OSD.OSDWindow {
+    }
+}
