@@ -27,6 +27,13 @@ namespace EvreNia.Plays {
         public ImageSource Icon {
             get { return Row.Icon.Length == 0 ? null : ImageUtility.GetIcon(Row.Icon); }
         }
+
+        /// <summary>
+        /// 列表中显示名称
+        /// </summary>
+        public override string ToString() {
+            return Name;
+        }
     }
 
     /// <summary>
