@@ -107,7 +107,7 @@ namespace Tests {
             using (var form = new fmFind()) {
                 form.Show();
                 Find<TextBox>(form, "txtFind").Text = "star";
-                Assert.Equal(1, Find<ListBox>(form, "lstFilms").Items.Count);
+                Assert.Single(Find<ListBox>(form, "lstFilms").Items);
                 Click(form, "btnFind");
             }
             Assert.Equal("star", fmFind.Filter);

@@ -16,7 +16,6 @@ using RemoteManager;
 using System.Windows.Input;
 using EvreNia.Remotes;
 using Infragistics.Windows.Controls;
-using Infragistics.Windows.Themes;
 using EvreNia.Commons;
 
 

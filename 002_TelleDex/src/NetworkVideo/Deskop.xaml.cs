@@ -6,7 +6,6 @@ using System.Windows.Documents;
 using System.Windows.Ink;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
-using Infragistics.Windows.Virtualization;
 using EvreNia.Navigations;
 using TelleDex.Deskop;
 using TelleDex.Navigations;
@@ -70,7 +69,7 @@ namespace TelleDex.NetworkVideo
                         this.NavigationService.Navigate(new Uri("Shell/HomePage.xaml", UriKind.Relative));
                         break;
 
-                    case RemoteKey.OK:
+                    case RemoteKey.Ok:
                         this.Execute();
                         break;
 
@@ -86,6 +85,7 @@ namespace TelleDex.NetworkVideo
             TelleDex.Deskop.ShortCutButton cell = new ShortCutButton();
             cell.ShortCut = current;
             cell.IsTabStop = true;
+            cell.KeyDown += OnItemKeyDown;
             this.DeskopCarousel.ChildElements.Add(cell);
         }
 

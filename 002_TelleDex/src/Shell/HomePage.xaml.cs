@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 using System.Windows.Navigation;
-using EvreNia.Local;
 using System.Windows.Media.Effects;
 using System.Windows.Media.Animation;
 using EvreNia;

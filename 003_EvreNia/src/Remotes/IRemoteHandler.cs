@@ -437,6 +437,11 @@ namespace EvreNia.Remotes {
         /// <summary>
         /// 指针位置
         /// </summary>
-        P1, P2, P3, P4, P5, P6, P7, P8
+        P1, P2, P3, P4, P5, P6, P7, P8,
+
+        /// <summary>
+        /// 查找、频道增加、频道列表、取消、上一个、增加、下一个、编辑
+        /// </summary>
+        Finds, ChannelAdd, ChannelList, Cancel, Previous, Add, Next, Edit
     }
 }
