@@ -50,6 +50,12 @@ namespace RemoteManager
 			Film film = this.lstFilms.SelectedItem as Film;
 			if (film != null)
 			{
+				// 播放时主窗口让开，关闭对话框时也不再带回来
+				this.isActiveOnClose = false;
+				if (MainWindow != null)
+				{
+					MainWindow.Close();
+				}
 				PlayManager.Current.Play(film);
 				Close();
 			}
