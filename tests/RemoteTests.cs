@@ -89,6 +89,10 @@ namespace Tests {
             IKeyProcessor found = Assert.Single(read.GetKeyProcessors("Player"));
             Assert.Equal("Film player", found.ProgramCaption);
             Assert.True(read.GetKeyProcessors(found.ItemId).IsCtrl);
+            IKeyProcessor second = read.GetNewProcessors();
+            second.ProgramName = "Player";
+            second.Save();
+            Assert.NotEqual(found.ItemId, second.ItemId);
 
             read.DeleteKeyProcessor(found);
             read.DeleteProgram("Player");
