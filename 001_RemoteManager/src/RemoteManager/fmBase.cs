@@ -33,7 +33,7 @@ namespace RemoteManager
 		/// <summary>
 		/// 加一个按钮，点击时执行 click
 		/// </summary>
-		protected Button AddButton(string name, string text, int x, int y, System.EventHandler click)
+		protected void AddButton(string name, string text, int x, int y, System.EventHandler click)
 		{
 			Button button = new Button();
 			button.Name = name;
@@ -41,7 +41,6 @@ namespace RemoteManager
 			button.Location = new System.Drawing.Point(x, y);
 			button.Click += click;
 			this.Controls.Add(button);
-			return button;
 		}
 	}
 }
