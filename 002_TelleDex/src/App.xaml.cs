@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Globalization;
 using System.Windows.Markup;
 using System.Windows.Media.Effects;
+using System.Windows.Threading;
 using UHomeSecurityLibrary;
 
 namespace TelleDex
@@ -63,6 +64,15 @@ namespace TelleDex
             {
                 // We expect this error
             }
+        }
+
+        /// <summary>
+        /// Shows an exception of the screen thread and lets the program go on.
+        /// </summary>
+        private void App_DispatcherUnhandledException(object sender, DispatcherUnhandledExceptionEventArgs e)
+        {
+            HandleException(e.Exception);
+            e.Handled = true;
         }
 
         public static void HandleException(Exception ex)

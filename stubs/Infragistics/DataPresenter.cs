@@ -1,6 +1,7 @@
 // Plain stand-in for Infragistics' WPF data presenter and carousel controls, with only the
 // members that the pages call: the data items are shown side by side and each becomes a record
-// whose one cell holds the item; selecting a record raises SelectedItemsChanged.
+// whose one cell holds the item; selecting a record, or clicking its item, raises
+// SelectedItemsChanged. A carousel shows ItemsPerPage records from its scroll offset on.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -22,7 +23,7 @@ namespace Infragistics.Windows.DataPresenter
             DataItems = new ObservableCollection<object>();
             Records = new List<Record>();
             SelectedItems = new SelectedRecords();
-            ScrollInfo = new RecordScrollInfo();
+            ScrollInfo = new RecordScrollInfo(Items);
             ItemsSource = DataItems;
             FrameworkElementFactory panel = new FrameworkElementFactory(typeof(StackPanel));
             panel.SetValue(StackPanel.OrientationProperty, Orientation.Horizontal);
@@ -35,7 +36,14 @@ namespace Infragistics.Windows.DataPresenter
                 {
                     Records.Add(new DataRecord(this, i, DataItems[i]));
                 }
-                if (RecordsInViewChanged != null) RecordsInViewChanged(this, new RecordsInViewChangedEventArgs());
+                if (RecordsInViewChanged != null && Records.Count > 0) RecordsInViewChanged(this, new RecordsInViewChangedEventArgs());
+            };
+            // The first click of a double click selects the clicked item, so the double click acts on it.
+            PreviewMouseLeftButtonDown += (sender, e) =>
+            {
+                DependencyObject container = ContainerFromElement((DependencyObject)e.OriginalSource);
+                int index = container == null ? -1 : DataItems.IndexOf(ItemContainerGenerator.ItemFromContainer(container));
+                if (e.ClickCount == 1 && index >= 0) Select(Records[index]);
             };
         }
 
@@ -60,6 +68,11 @@ namespace Infragistics.Windows.DataPresenter
         public XamDataCarousel()
         {
             ViewSettings = new CarouselViewSettings();
+            Items.Filter = item =>
+            {
+                int index = DataItems.IndexOf(item);
+                return index >= ScrollInfo.VerticalOffset && index < ScrollInfo.VerticalOffset + ViewSettings.ItemsPerPage;
+            };
         }
 
         public CarouselViewSettings ViewSettings { get; private set; }
@@ -91,15 +104,24 @@ namespace Infragistics.Windows.DataPresenter
     }
 
     /// <summary>
-    /// Keeps the vertical offset that the pages scroll to.
+    /// Keeps the vertical offset that the pages scroll to: the index of the first record shown,
+    /// never below the first record.
     /// </summary>
     public class RecordScrollInfo
     {
+        private readonly ItemCollection items;
+
+        internal RecordScrollInfo(ItemCollection items)
+        {
+            this.items = items;
+        }
+
         public double VerticalOffset { get; private set; }
 
         public void SetVerticalOffset(double offset)
         {
-            VerticalOffset = offset;
+            VerticalOffset = Math.Max(0, offset);
+            items.Refresh();
         }
     }
 

@@ -546,6 +546,7 @@ namespace TelleDex.FilmBrowser
         {
             this.isDialog = true;
             new fmFind().ShowDialog();
+            this.isDialog = false;
             // The commands "Play" and "Search" return before the filter is applied.
             if (fmFind.Command == "Play")
             {
@@ -563,7 +564,6 @@ namespace TelleDex.FilmBrowser
             // results.
             this.films.PageIndex = 0;
             this.AddFilm(true);
-            this.isDialog = false;
         }
 
 
