@@ -86,14 +86,14 @@ namespace TelleDex.FilmBrowser
                     // A new page is built only when the move reports success. Passing false skips
                     // films.Read, so the carousel is rebuilt from the collection as the move left
                     // it.
-                    if (this.films.MoveNext())
+                    if (this.films.MoveLast())
                     {
                         this.AddFilm(false);
                     }
                     break;
 
                 case Key.PageDown:
-                    if (this.films.MoveLast())
+                    if (this.films.MoveNext())
                     { 
                         this.AddFilm(false);
                     }

@@ -145,6 +145,7 @@ namespace TelleDex.MusicBrowser
             this.buttonFoobar.Leave += new System.EventHandler(this.button4_Leave);
             this.buttonFoobar.Enter += new System.EventHandler(this.button4_Enter);
             this.buttonFoobar.MouseEnter += new System.EventHandler(this.buttonMCE_MouseEnter);
+            this.buttonFoobar.MouseLeave += new System.EventHandler(this.buttonMCE_MouseLeave);
             this.buttonFoobar.KeyDown += new System.Windows.Forms.KeyEventHandler(this.buttonStandby_KeyDown);
             this.buttonKuWo.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("buttonKuWo.BackgroundImage")));
             this.buttonKuWo.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
@@ -159,6 +160,7 @@ namespace TelleDex.MusicBrowser
             this.buttonKuWo.Leave += new System.EventHandler(this.button4_Leave);
             this.buttonKuWo.Enter += new System.EventHandler(this.button4_Enter);
             this.buttonKuWo.MouseEnter += new System.EventHandler(this.buttonMCE_MouseEnter);
+            this.buttonKuWo.MouseLeave += new System.EventHandler(this.buttonMCE_MouseLeave);
             this.buttonKuWo.KeyDown += new System.Windows.Forms.KeyEventHandler(this.buttonStandby_KeyDown);
             this.buttonMCE.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("buttonMCE.BackgroundImage")));
             this.buttonMCE.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
@@ -173,6 +175,7 @@ namespace TelleDex.MusicBrowser
             this.buttonMCE.Leave += new System.EventHandler(this.button4_Leave);
             this.buttonMCE.Enter += new System.EventHandler(this.button4_Enter);
             this.buttonMCE.MouseEnter += new System.EventHandler(this.buttonMCE_MouseEnter);
+            this.buttonMCE.MouseLeave += new System.EventHandler(this.buttonMCE_MouseLeave);
             this.buttonMCE.KeyDown += new System.Windows.Forms.KeyEventHandler(this.buttonStandby_KeyDown);
             this.buttonCD.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("buttonCD.BackgroundImage")));
             this.buttonCD.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
@@ -187,6 +190,7 @@ namespace TelleDex.MusicBrowser
             this.buttonCD.Leave += new System.EventHandler(this.button4_Leave);
             this.buttonCD.Enter += new System.EventHandler(this.button4_Enter);
             this.buttonCD.MouseEnter += new System.EventHandler(this.buttonMCE_MouseEnter);
+            this.buttonCD.MouseLeave += new System.EventHandler(this.buttonMCE_MouseLeave);
             this.buttonCD.KeyDown += new System.Windows.Forms.KeyEventHandler(this.buttonStandby_KeyDown);
             this.labelInfo.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.labelInfo.AutoSize = true;
@@ -210,6 +214,7 @@ namespace TelleDex.MusicBrowser
             this.buttonClose.Leave += new System.EventHandler(this.button4_Leave);
             this.buttonClose.Enter += new System.EventHandler(this.button4_Enter);
             this.buttonClose.MouseEnter += new System.EventHandler(this.buttonMCE_MouseEnter);
+            this.buttonClose.MouseLeave += new System.EventHandler(this.buttonMCE_MouseLeave);
             this.buttonClose.KeyDown += new System.Windows.Forms.KeyEventHandler(this.buttonStandby_KeyDown);
             base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
             base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -251,6 +256,17 @@ namespace TelleDex.MusicBrowser
             (sender as Button).FlatStyle = FlatStyle.Standard;
             labelInfo.Text = (sender as Button).Tag.ToString();
             labelInfo.Location = new System.Drawing.Point((base.Width - labelInfo.Width) / 2, labelInfo.Location.Y);
+        }
+
+        /// <summary>
+        /// The button that holds keyboard focus keeps its style.
+        /// </summary>
+        private void buttonMCE_MouseLeave(object sender, EventArgs e)
+        {
+            if (!(sender as Button).Focused)
+            {
+                (sender as Button).FlatStyle = FlatStyle.Flat;
+            }
         }
     }
 }

@@ -48,7 +48,7 @@ namespace TelleDex.Shell
 			{
 				this.isStart = true;
 				this.dTimer.Stop();
-				if (this.Visibility == System.Windows.Visibility.Hidden)
+				if (this.Visibility == System.Windows.Visibility.Visible)
 				{
 					this.Hide();
 				}
