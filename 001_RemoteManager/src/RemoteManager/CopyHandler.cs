@@ -162,6 +162,15 @@ namespace RemoteManager
 			//剩余空间是否满足以及获取磁盘大小
 			PrepareTarget(targetPath);
 
+			//空文件夹：建好目标即已复制完，没有参数文件可交给复制工具
+			if (isCreate && itemCount == 0)
+			{
+				finished = true;
+				if (OnCopyEnd != null)
+					OnCopyEnd(this, null);
+				return;
+			}
+
 			//监视目标
 			watcher.Path = targetPath;
 			watcher.Filter = Protection.RuntimeHelper.Decode("KgAuACoA");
@@ -178,21 +187,30 @@ namespace RemoteManager
 		#region 事件
 		private void OnTargetCreated(object sender, FileSystemEventArgs args)
 		{
-			if (targetFolder.TotalSize == copyFolder.TotalSize)
+			lock (this)
 			{
-				if (OnCopyEnd != null)
-					OnCopyEnd(this, null);
+				if (finished)
+					return;
+				if (targetFolder.TotalSize == copyFolder.TotalSize)
+				{
+					finished = true;
+					if (OnCopyEnd != null)
+						OnCopyEnd(this, null);
+				}
 			}
 		}
 
 		private void OnTargetChanged(object sender, FileSystemEventArgs args)
 		{
-			if (finished)
-				return;
-			if (targetFolder.TotalSize == copyFolder.TotalSize && OnCopyEnd != null)
+			lock (this)
 			{
-				finished = true;
-				OnCopyEnd(this, null);
+				if (finished)
+					return;
+				if (targetFolder.TotalSize == copyFolder.TotalSize && OnCopyEnd != null)
+				{
+					finished = true;
+					OnCopyEnd(this, null);
+				}
 			}
 		}
 		#endregion
