@@ -45,7 +45,7 @@ namespace TelleDex.MusicBrowser
             this.isActiveOnClose = false;
         }
 
-        private void button4_Enter(object sender, EventArgs e)
+        private void button_Enter(object sender, EventArgs e)
         {
             (sender as Button).FlatStyle = FlatStyle.Standard;
             // Every wired button needs a non-null Tag, or ToString throws.
@@ -55,12 +55,12 @@ namespace TelleDex.MusicBrowser
             labelInfo.Location = new System.Drawing.Point((base.Width - labelInfo.Width) / 2, labelInfo.Location.Y);
         }
 
-        private void button4_Leave(object sender, EventArgs e)
+        private void button_Leave(object sender, EventArgs e)
         {
             (sender as Button).FlatStyle = FlatStyle.Flat;
         }
 
-        private void buttonStandby_KeyDown(object sender, KeyEventArgs e)
+        private void button_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
             {
@@ -110,7 +110,7 @@ namespace TelleDex.MusicBrowser
             }
         }
 
-        private void buttonStandby_Click(object sender, EventArgs e)
+        private void button_Click(object sender, EventArgs e)
         {
             this.Execute(sender);
         }
@@ -141,12 +141,12 @@ namespace TelleDex.MusicBrowser
             this.buttonFoobar.TabIndex = 3;
             this.buttonFoobar.Tag = "用Foobar2000播放";
             this.buttonFoobar.UseVisualStyleBackColor = true;
-            this.buttonFoobar.Click += new System.EventHandler(this.buttonStandby_Click);
-            this.buttonFoobar.Leave += new System.EventHandler(this.button4_Leave);
-            this.buttonFoobar.Enter += new System.EventHandler(this.button4_Enter);
-            this.buttonFoobar.MouseEnter += new System.EventHandler(this.buttonMCE_MouseEnter);
-            this.buttonFoobar.MouseLeave += new System.EventHandler(this.buttonMCE_MouseLeave);
-            this.buttonFoobar.KeyDown += new System.Windows.Forms.KeyEventHandler(this.buttonStandby_KeyDown);
+            this.buttonFoobar.Click += new System.EventHandler(this.button_Click);
+            this.buttonFoobar.Leave += new System.EventHandler(this.button_Leave);
+            this.buttonFoobar.Enter += new System.EventHandler(this.button_Enter);
+            this.buttonFoobar.MouseEnter += new System.EventHandler(this.button_MouseEnter);
+            this.buttonFoobar.MouseLeave += new System.EventHandler(this.button_MouseLeave);
+            this.buttonFoobar.KeyDown += new System.Windows.Forms.KeyEventHandler(this.button_KeyDown);
             this.buttonKuWo.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("buttonKuWo.BackgroundImage")));
             this.buttonKuWo.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.buttonKuWo.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
@@ -156,12 +156,12 @@ namespace TelleDex.MusicBrowser
             this.buttonKuWo.TabIndex = 2;
             this.buttonKuWo.Tag = "用酷我音乐盒播放网络音乐";
             this.buttonKuWo.UseVisualStyleBackColor = true;
-            this.buttonKuWo.Click += new System.EventHandler(this.buttonStandby_Click);
-            this.buttonKuWo.Leave += new System.EventHandler(this.button4_Leave);
-            this.buttonKuWo.Enter += new System.EventHandler(this.button4_Enter);
-            this.buttonKuWo.MouseEnter += new System.EventHandler(this.buttonMCE_MouseEnter);
-            this.buttonKuWo.MouseLeave += new System.EventHandler(this.buttonMCE_MouseLeave);
-            this.buttonKuWo.KeyDown += new System.Windows.Forms.KeyEventHandler(this.buttonStandby_KeyDown);
+            this.buttonKuWo.Click += new System.EventHandler(this.button_Click);
+            this.buttonKuWo.Leave += new System.EventHandler(this.button_Leave);
+            this.buttonKuWo.Enter += new System.EventHandler(this.button_Enter);
+            this.buttonKuWo.MouseEnter += new System.EventHandler(this.button_MouseEnter);
+            this.buttonKuWo.MouseLeave += new System.EventHandler(this.button_MouseLeave);
+            this.buttonKuWo.KeyDown += new System.Windows.Forms.KeyEventHandler(this.button_KeyDown);
             this.buttonMCE.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("buttonMCE.BackgroundImage")));
             this.buttonMCE.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.buttonMCE.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
@@ -171,12 +171,12 @@ namespace TelleDex.MusicBrowser
             this.buttonMCE.TabIndex = 1;
             this.buttonMCE.Tag = "Windows媒体中心";
             this.buttonMCE.UseVisualStyleBackColor = true;
-            this.buttonMCE.Click += new System.EventHandler(this.buttonStandby_Click);
-            this.buttonMCE.Leave += new System.EventHandler(this.button4_Leave);
-            this.buttonMCE.Enter += new System.EventHandler(this.button4_Enter);
-            this.buttonMCE.MouseEnter += new System.EventHandler(this.buttonMCE_MouseEnter);
-            this.buttonMCE.MouseLeave += new System.EventHandler(this.buttonMCE_MouseLeave);
-            this.buttonMCE.KeyDown += new System.Windows.Forms.KeyEventHandler(this.buttonStandby_KeyDown);
+            this.buttonMCE.Click += new System.EventHandler(this.button_Click);
+            this.buttonMCE.Leave += new System.EventHandler(this.button_Leave);
+            this.buttonMCE.Enter += new System.EventHandler(this.button_Enter);
+            this.buttonMCE.MouseEnter += new System.EventHandler(this.button_MouseEnter);
+            this.buttonMCE.MouseLeave += new System.EventHandler(this.button_MouseLeave);
+            this.buttonMCE.KeyDown += new System.Windows.Forms.KeyEventHandler(this.button_KeyDown);
             this.buttonCD.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("buttonCD.BackgroundImage")));
             this.buttonCD.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.buttonCD.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
@@ -186,12 +186,12 @@ namespace TelleDex.MusicBrowser
             this.buttonCD.TabIndex = 4;
             this.buttonCD.Tag = "播放音乐CD";
             this.buttonCD.UseVisualStyleBackColor = true;
-            this.buttonCD.Click += new System.EventHandler(this.buttonStandby_Click);
-            this.buttonCD.Leave += new System.EventHandler(this.button4_Leave);
-            this.buttonCD.Enter += new System.EventHandler(this.button4_Enter);
-            this.buttonCD.MouseEnter += new System.EventHandler(this.buttonMCE_MouseEnter);
-            this.buttonCD.MouseLeave += new System.EventHandler(this.buttonMCE_MouseLeave);
-            this.buttonCD.KeyDown += new System.Windows.Forms.KeyEventHandler(this.buttonStandby_KeyDown);
+            this.buttonCD.Click += new System.EventHandler(this.button_Click);
+            this.buttonCD.Leave += new System.EventHandler(this.button_Leave);
+            this.buttonCD.Enter += new System.EventHandler(this.button_Enter);
+            this.buttonCD.MouseEnter += new System.EventHandler(this.button_MouseEnter);
+            this.buttonCD.MouseLeave += new System.EventHandler(this.button_MouseLeave);
+            this.buttonCD.KeyDown += new System.Windows.Forms.KeyEventHandler(this.button_KeyDown);
             this.labelInfo.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.labelInfo.AutoSize = true;
             this.labelInfo.Font = new System.Drawing.Font("微软雅黑", 21.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0x86);
@@ -210,12 +210,12 @@ namespace TelleDex.MusicBrowser
             this.buttonClose.TabIndex = 6;
             this.buttonClose.Tag = "关闭所有音乐播放程序";
             this.buttonClose.UseVisualStyleBackColor = true;
-            this.buttonClose.Click += new System.EventHandler(this.buttonStandby_Click);
-            this.buttonClose.Leave += new System.EventHandler(this.button4_Leave);
-            this.buttonClose.Enter += new System.EventHandler(this.button4_Enter);
-            this.buttonClose.MouseEnter += new System.EventHandler(this.buttonMCE_MouseEnter);
-            this.buttonClose.MouseLeave += new System.EventHandler(this.buttonMCE_MouseLeave);
-            this.buttonClose.KeyDown += new System.Windows.Forms.KeyEventHandler(this.buttonStandby_KeyDown);
+            this.buttonClose.Click += new System.EventHandler(this.button_Click);
+            this.buttonClose.Leave += new System.EventHandler(this.button_Leave);
+            this.buttonClose.Enter += new System.EventHandler(this.button_Enter);
+            this.buttonClose.MouseEnter += new System.EventHandler(this.button_MouseEnter);
+            this.buttonClose.MouseLeave += new System.EventHandler(this.button_MouseLeave);
+            this.buttonClose.KeyDown += new System.Windows.Forms.KeyEventHandler(this.button_KeyDown);
             base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
             base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor  = System.Drawing.SystemColors.Menu;
@@ -251,7 +251,7 @@ namespace TelleDex.MusicBrowser
         /// <summary>
         /// Mouse hover gives the same style and info as keyboard focus.
         /// </summary>
-        private void buttonMCE_MouseEnter(object sender, EventArgs e)
+        private void button_MouseEnter(object sender, EventArgs e)
         {
             (sender as Button).FlatStyle = FlatStyle.Standard;
             labelInfo.Text = (sender as Button).Tag.ToString();
@@ -261,7 +261,7 @@ namespace TelleDex.MusicBrowser
         /// <summary>
         /// The button that holds keyboard focus keeps its style.
         /// </summary>
-        private void buttonMCE_MouseLeave(object sender, EventArgs e)
+        private void button_MouseLeave(object sender, EventArgs e)
         {
             if (!(sender as Button).Focused)
             {

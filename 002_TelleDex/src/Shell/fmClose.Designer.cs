@@ -36,10 +36,10 @@ namespace TelleDex.Shell
             this.buttonStandby.TabIndex = 3;
             this.buttonStandby.Tag = "注销";
             this.buttonStandby.UseVisualStyleBackColor = true;
-            this.buttonStandby.Click += new System.EventHandler(this.buttonStandby_Click);
-            this.buttonStandby.Leave += new System.EventHandler(this.button4_Leave);
-            this.buttonStandby.Enter += new System.EventHandler(this.button4_Enter);
-            this.buttonStandby.KeyDown += new System.Windows.Forms.KeyEventHandler(this.buttonStandby_KeyDown);
+            this.buttonStandby.Click += new System.EventHandler(this.button_Click);
+            this.buttonStandby.Leave += new System.EventHandler(this.button_Leave);
+            this.buttonStandby.Enter += new System.EventHandler(this.button_Enter);
+            this.buttonStandby.KeyDown += new System.Windows.Forms.KeyEventHandler(this.button_KeyDown);
             // 
             // buttonReset
             // 
@@ -52,10 +52,10 @@ namespace TelleDex.Shell
             this.buttonReset.TabIndex = 2;
             this.buttonReset.Tag = "重新启动";
             this.buttonReset.UseVisualStyleBackColor = true;
-            this.buttonReset.Click += new System.EventHandler(this.buttonStandby_Click);
-            this.buttonReset.Leave += new System.EventHandler(this.button4_Leave);
-            this.buttonReset.Enter += new System.EventHandler(this.button4_Enter);
-            this.buttonReset.KeyDown += new System.Windows.Forms.KeyEventHandler(this.buttonStandby_KeyDown);
+            this.buttonReset.Click += new System.EventHandler(this.button_Click);
+            this.buttonReset.Leave += new System.EventHandler(this.button_Leave);
+            this.buttonReset.Enter += new System.EventHandler(this.button_Enter);
+            this.buttonReset.KeyDown += new System.Windows.Forms.KeyEventHandler(this.button_KeyDown);
             // 
             // buttonShutdown
             // 
@@ -68,10 +68,10 @@ namespace TelleDex.Shell
             this.buttonShutdown.TabIndex = 1;
             this.buttonShutdown.Tag = "关机";
             this.buttonShutdown.UseVisualStyleBackColor = true;
-            this.buttonShutdown.Click += new System.EventHandler(this.buttonStandby_Click);
-            this.buttonShutdown.Leave += new System.EventHandler(this.button4_Leave);
-            this.buttonShutdown.Enter += new System.EventHandler(this.button4_Enter);
-            this.buttonShutdown.KeyDown += new System.Windows.Forms.KeyEventHandler(this.buttonStandby_KeyDown);
+            this.buttonShutdown.Click += new System.EventHandler(this.button_Click);
+            this.buttonShutdown.Leave += new System.EventHandler(this.button_Leave);
+            this.buttonShutdown.Enter += new System.EventHandler(this.button_Enter);
+            this.buttonShutdown.KeyDown += new System.Windows.Forms.KeyEventHandler(this.button_KeyDown);
             // 
             // buttonClose
             // 
@@ -84,10 +84,10 @@ namespace TelleDex.Shell
             this.buttonClose.TabIndex = 4;
             this.buttonClose.Tag = "退出程序";
             this.buttonClose.UseVisualStyleBackColor = true;
-            this.buttonClose.Click += new System.EventHandler(this.buttonStandby_Click);
-            this.buttonClose.Leave += new System.EventHandler(this.button4_Leave);
-            this.buttonClose.Enter += new System.EventHandler(this.button4_Enter);
-            this.buttonClose.KeyDown += new System.Windows.Forms.KeyEventHandler(this.buttonStandby_KeyDown);
+            this.buttonClose.Click += new System.EventHandler(this.button_Click);
+            this.buttonClose.Leave += new System.EventHandler(this.button_Leave);
+            this.buttonClose.Enter += new System.EventHandler(this.button_Enter);
+            this.buttonClose.KeyDown += new System.Windows.Forms.KeyEventHandler(this.button_KeyDown);
             // 
             // labelInfo
             // 

@@ -7,11 +7,11 @@ namespace TelleDex.Shell
     internal partial class fmClose : Form
     {
         /// <summary>
-        /// Kept in on-screen left-to-right order (x = 28, 132, 239, 346), so count moves focus the
+        /// Kept in on-screen left-to-right order (x = 28, 132, 239, 346), so index moves focus the
         /// way Left and Right point.
         /// </summary>
         List<Button> buttons = new List<Button>();
-        int count;
+        int index;
 
         public fmClose()
         {
@@ -38,31 +38,31 @@ namespace TelleDex.Shell
                 // Left from the first button wraps to the last (0 → 3), and Right wraps back (3 →
                 // 0).
                 case EvreNia.Remotes.RemoteKey.Left:
-                    if (count > 0)
+                    if (index > 0)
                     {
-                        count--;
+                        index--;
                     }
                     else
                     {
-                        count = 3;
+                        index = 3;
                     }
 
-                    this.buttons[count].Focus();
+                    this.buttons[index].Focus();
                     break;
                 case EvreNia.Remotes.RemoteKey.Right:
-                    if (count < 3)
+                    if (index < 3)
                     {
-                        count++;
+                        index++;
                     }
                     else
                     {
-                        count = 0;
+                        index = 0;
                     }
-                    this.buttons[count].Focus();
+                    this.buttons[index].Focus();
                     break;
 
                 case EvreNia.Remotes.RemoteKey.Up:
-                    Execute(this.buttons[count]); 
+                    Execute(this.buttons[index]); 
                     break;
 
                 case EvreNia.Remotes.RemoteKey.Down:
@@ -81,7 +81,7 @@ namespace TelleDex.Shell
 
         #region Button 事件处理
 
-        private void button4_Enter(object sender, EventArgs e)
+        private void button_Enter(object sender, EventArgs e)
         {
             ((Button)sender).FlatStyle = FlatStyle.Standard;
             // The Tag text is shown as the button's caption, so every button using this handler
@@ -89,12 +89,12 @@ namespace TelleDex.Shell
             this.labelInfo.Text = ((Button)sender).Tag.ToString();
         }
 
-        private void button4_Leave(object sender, EventArgs e)
+        private void button_Leave(object sender, EventArgs e)
         {
             ((Button)sender).FlatStyle = FlatStyle.Flat;
         }
 
-        private void buttonStandby_KeyDown(object sender, KeyEventArgs e)
+        private void button_KeyDown(object sender, KeyEventArgs e)
         {
 
             if (e.KeyCode == Keys.Enter)
@@ -130,7 +130,7 @@ namespace TelleDex.Shell
             }
         }
 
-        private void buttonStandby_Click(object sender, EventArgs e)
+        private void button_Click(object sender, EventArgs e)
         {
             Execute(sender);
         }
