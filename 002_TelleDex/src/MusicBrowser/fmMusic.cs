@@ -6,7 +6,6 @@ using System.IO;
 using System.Windows.Forms;
 using EvreNia.Commons;
 using EvreNia.MediaPlays;
-using TelleDex.MusicBrowser;
 
 namespace TelleDex.MusicBrowser
 {
@@ -52,7 +51,7 @@ namespace TelleDex.MusicBrowser
             labelInfo.Text = (sender as Button).Tag.ToString();
             // Runs after Text is set because AutoSize changes the label width. For example, a form
             // width of 574 and a label width of 200 give x = 187.
-            labelInfo.Location = new System.Drawing.Point((base.Width - labelInfo.Width) / 2, labelInfo.Location.Y);
+            labelInfo.Location = new System.Drawing.Point((this.Width - labelInfo.Width) / 2, labelInfo.Location.Y);
         }
 
         private void button_Leave(object sender, EventArgs e)
@@ -70,20 +69,19 @@ namespace TelleDex.MusicBrowser
 
         private void Execute(object sender)
         {
-            // The CD and Close buttons act at once and leave pt empty.
-            bool flag = false;
-            string pt = string.Empty;
+            // The CD and Close buttons act at once and leave playerType empty.
+            string playerType = string.Empty;
             if (sender == this.buttonFoobar)
             {
-                pt = "FooBar";
+                playerType = "FooBar";
             }
             if (sender == this.buttonKuWo)
             {
-                pt = "KwMusic";
+                playerType = "KwMusic";
             }
             if (sender == this.buttonMCE)
             {
-                pt = "Mce";
+                playerType = "Mce";
             }
             if (sender == this.buttonCD)
             {
@@ -94,12 +92,11 @@ namespace TelleDex.MusicBrowser
                 PlayManager.Current.Close();
             }
             // Closes the dialog for every button before any player is started.
-            base.Close();
-            if (!string.IsNullOrEmpty(pt))
+            this.Close();
+            if (!string.IsNullOrEmpty(playerType))
             {
                 // If Setup fails, the music list is shown instead.
-                flag = PlayManager.Current.Setup(pt);
-                if (flag)
+                if (PlayManager.Current.Setup(playerType))
                 {
                     Command.Current.Close();
                 }
@@ -131,13 +128,13 @@ namespace TelleDex.MusicBrowser
             this.buttonCD = new System.Windows.Forms.Button();
             this.labelInfo = new System.Windows.Forms.Label();
             this.buttonClose = new System.Windows.Forms.Button();
-            base.SuspendLayout();
+            this.SuspendLayout();
             this.buttonFoobar.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("buttonFoobar.BackgroundImage")));
             this.buttonFoobar.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.buttonFoobar.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonFoobar.Location = new System.Drawing.Point(244, 0x1d);
+            this.buttonFoobar.Location = new System.Drawing.Point(244, 29);
             this.buttonFoobar.Name = "buttonFoobar";
-            this.buttonFoobar.Size = new System.Drawing.Size(0x49, 70);
+            this.buttonFoobar.Size = new System.Drawing.Size(73, 70);
             this.buttonFoobar.TabIndex = 3;
             this.buttonFoobar.Tag = "用Foobar2000播放";
             this.buttonFoobar.UseVisualStyleBackColor = true;
@@ -150,9 +147,9 @@ namespace TelleDex.MusicBrowser
             this.buttonKuWo.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("buttonKuWo.BackgroundImage")));
             this.buttonKuWo.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.buttonKuWo.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonKuWo.Location = new System.Drawing.Point(0x89, 0x1d);
+            this.buttonKuWo.Location = new System.Drawing.Point(137, 29);
             this.buttonKuWo.Name = "buttonKuWo";
-            this.buttonKuWo.Size = new System.Drawing.Size(0x49, 70);
+            this.buttonKuWo.Size = new System.Drawing.Size(73, 70);
             this.buttonKuWo.TabIndex = 2;
             this.buttonKuWo.Tag = "用酷我音乐盒播放网络音乐";
             this.buttonKuWo.UseVisualStyleBackColor = true;
@@ -165,7 +162,7 @@ namespace TelleDex.MusicBrowser
             this.buttonMCE.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("buttonMCE.BackgroundImage")));
             this.buttonMCE.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.buttonMCE.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonMCE.Location = new System.Drawing.Point(0x21, 0x1d);
+            this.buttonMCE.Location = new System.Drawing.Point(33, 29);
             this.buttonMCE.Name = "buttonMCE";
             this.buttonMCE.Size = new System.Drawing.Size(70, 70);
             this.buttonMCE.TabIndex = 1;
@@ -180,9 +177,9 @@ namespace TelleDex.MusicBrowser
             this.buttonCD.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("buttonCD.BackgroundImage")));
             this.buttonCD.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.buttonCD.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonCD.Location = new System.Drawing.Point(0x15f, 0x1d);
+            this.buttonCD.Location = new System.Drawing.Point(351, 29);
             this.buttonCD.Name = "buttonCD";
-            this.buttonCD.Size = new System.Drawing.Size(0x49, 70);
+            this.buttonCD.Size = new System.Drawing.Size(73, 70);
             this.buttonCD.TabIndex = 4;
             this.buttonCD.Tag = "播放音乐CD";
             this.buttonCD.UseVisualStyleBackColor = true;
@@ -194,19 +191,19 @@ namespace TelleDex.MusicBrowser
             this.buttonCD.KeyDown += new System.Windows.Forms.KeyEventHandler(this.button_KeyDown);
             this.labelInfo.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.labelInfo.AutoSize = true;
-            this.labelInfo.Font = new System.Drawing.Font("微软雅黑", 21.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0x86);
+            this.labelInfo.Font = new System.Drawing.Font("微软雅黑", 21.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.labelInfo.ForeColor = System.Drawing.Color.DarkRed;
-            this.labelInfo.Location = new System.Drawing.Point(0xf9, 0x79);
+            this.labelInfo.Location = new System.Drawing.Point(249, 121);
             this.labelInfo.Name = "labelInfo";
-            this.labelInfo.Size = new System.Drawing.Size(0x44, 0x26);
+            this.labelInfo.Size = new System.Drawing.Size(68, 38);
             this.labelInfo.TabIndex = 5;
             this.labelInfo.Text = "213";
             this.buttonClose.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("buttonClose.BackgroundImage")));
             this.buttonClose.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.buttonClose.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonClose.Location = new System.Drawing.Point(0x1cf, 0x1d);
+            this.buttonClose.Location = new System.Drawing.Point(463, 29);
             this.buttonClose.Name = "buttonClose";
-            this.buttonClose.Size = new System.Drawing.Size(0x49, 70);
+            this.buttonClose.Size = new System.Drawing.Size(73, 70);
             this.buttonClose.TabIndex = 6;
             this.buttonClose.Tag = "关闭所有音乐播放程序";
             this.buttonClose.UseVisualStyleBackColor = true;
@@ -216,27 +213,27 @@ namespace TelleDex.MusicBrowser
             this.buttonClose.MouseEnter += new System.EventHandler(this.button_MouseEnter);
             this.buttonClose.MouseLeave += new System.EventHandler(this.button_MouseLeave);
             this.buttonClose.KeyDown += new System.Windows.Forms.KeyEventHandler(this.button_KeyDown);
-            base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
-            base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor  = System.Drawing.SystemColors.Menu;
-            base.ClientSize = new System.Drawing.Size(0x22e, 0xa7);
-            base.Controls.Add(this.buttonClose);
-            base.Controls.Add(this.labelInfo);
-            base.Controls.Add(this.buttonCD);
-            base.Controls.Add(this.buttonMCE);
-            base.Controls.Add(this.buttonKuWo);
-            base.Controls.Add(this.buttonFoobar);
-            base.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
-            base.MaximizeBox = false;
-            base.Name = "fmMusic";
-            base.Padding = new System.Windows.Forms.Padding(9, 8, 9, 8);
-            base.ShowIcon = false;
-            base.ShowInTaskbar = false;
-            base.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.ClientSize = new System.Drawing.Size(558, 167);
+            this.Controls.Add(this.buttonClose);
+            this.Controls.Add(this.labelInfo);
+            this.Controls.Add(this.buttonCD);
+            this.Controls.Add(this.buttonMCE);
+            this.Controls.Add(this.buttonKuWo);
+            this.Controls.Add(this.buttonFoobar);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+            this.MaximizeBox = false;
+            this.Name = "fmMusic";
+            this.Padding = new System.Windows.Forms.Padding(9, 8, 9, 8);
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "选择音乐播放程序";
-            base.TopMost = true;
-            base.ResumeLayout(false);
-            base.PerformLayout();
+            this.TopMost = true;
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
         private IContainer components;
         private Button buttonFoobar;
@@ -255,7 +252,7 @@ namespace TelleDex.MusicBrowser
         {
             (sender as Button).FlatStyle = FlatStyle.Standard;
             labelInfo.Text = (sender as Button).Tag.ToString();
-            labelInfo.Location = new System.Drawing.Point((base.Width - labelInfo.Width) / 2, labelInfo.Location.Y);
+            labelInfo.Location = new System.Drawing.Point((this.Width - labelInfo.Width) / 2, labelInfo.Location.Y);
         }
 
         /// <summary>
