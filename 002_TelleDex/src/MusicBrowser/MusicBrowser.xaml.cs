@@ -26,7 +26,7 @@ namespace TelleDex.MusicBrowser
         public MusicBrowser()
         {
             InitializeComponent();
-            this.Loaded += new RoutedEventHandler(FilmBrowser_Loaded);
+            this.Loaded += new RoutedEventHandler(MusicBrowser_Loaded);
             this.Unloaded += new RoutedEventHandler(MusicBrowser_Unloaded);
             albumCarousel.MouseDoubleClick += new MouseButtonEventHandler(albumCarousel_MouseDoubleClick);
             albumCarousel.KeyUp += new KeyEventHandler(albumCarousel_KeyUp);
@@ -74,7 +74,7 @@ namespace TelleDex.MusicBrowser
             Command.Current.OnRemoteKey -= new RemoteKeyHadnler(Current_OnRemoteKey);
         }
 
-        void FilmBrowser_Loaded(object sender, RoutedEventArgs e)
+        void MusicBrowser_Loaded(object sender, RoutedEventArgs e)
         {
             Command.Current.IsShowClose = true;
             Command.Current.CurrentPage = this;
@@ -114,8 +114,7 @@ namespace TelleDex.MusicBrowser
         {
             foreach (PlayList playList in playLists)
             {
-                Image image;
-                image = new Image();
+                Image image = new Image();
                 image.Source = GetImage(playList);
                 image.Stretch = Stretch.Fill;
                 // Matches the 301×301 bitmap from GetImage so it is not rescaled.
@@ -155,7 +154,7 @@ namespace TelleDex.MusicBrowser
 
         private bool Current_OnRemoteKey(RemoteKey key)
         {
-            bool rs = true;
+            bool isSuccess = true;
             // While a dialog is open or the page is not hosted in a navigation frame, every key is
             // still reported as handled but nothing is done. Only unlisted keys return false.
             if (NavigationService != null && !isDialog)
@@ -184,11 +183,11 @@ namespace TelleDex.MusicBrowser
                         Edit();
                         break;
                     default:
-                        rs = false;
+                        isSuccess = false;
                         break;
                 }
             }
-            return rs;
+            return isSuccess;
         }
 
         private void OnAlbumSelected(object sender, Infragistics.Windows.DataPresenter.Events.SelectedItemsChangedEventArgs e)
@@ -239,7 +238,7 @@ namespace TelleDex.MusicBrowser
                 {
                     if (albumCarousel.SelectedItems.Records.Count > 0)
                     {
-                        int currentIndex = ((Record)(DataRecord)albumCarousel.SelectedItems.Records[0]).Index;
+                        int currentIndex = albumCarousel.SelectedItems.Records[0].Index;
                         int newIndex = currentIndex - 1;
                         if (newIndex < 0)
                         {
@@ -280,7 +279,7 @@ namespace TelleDex.MusicBrowser
                 {
                     if (albumCarousel.SelectedItems.Records.Count > 0)
                     {
-                        int currentIndex = ((Record)(DataRecord)albumCarousel.SelectedItems.Records[0]).Index;
+                        int currentIndex = albumCarousel.SelectedItems.Records[0].Index;
                         int newIndex = currentIndex + 1;
                         if (newIndex >= recordCount)
                         {
