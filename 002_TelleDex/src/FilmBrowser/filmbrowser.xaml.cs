@@ -18,7 +18,6 @@ using EvreNia.Remotes;
 using Infragistics.Windows.Controls;
 using EvreNia.Commons;
 
-
 namespace TelleDex.FilmBrowser
 {
 	public partial class FilmBrowser : Page
@@ -494,9 +493,8 @@ namespace TelleDex.FilmBrowser
 
             int remainder;
             Math.DivRem(viewSettings.ItemsPerPage, 2, out remainder);
-            int centerOffset;
             // If ItemsPerPage is even then choose the item which is higher up to be the assumed center position
-            centerOffset = viewSettings.ItemsPerPage / 2;
+            int centerOffset = viewSettings.ItemsPerPage / 2;
             if (remainder > 0)
             {
                 centerOffset++;
@@ -566,7 +564,6 @@ namespace TelleDex.FilmBrowser
             this.AddFilm(true);
         }
 
-
         #endregion
 
         #region 增加
@@ -620,10 +617,5 @@ namespace TelleDex.FilmBrowser
 
         #endregion
     }
-
-
-
-
-
 
 }

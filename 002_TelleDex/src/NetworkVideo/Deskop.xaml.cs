@@ -82,7 +82,7 @@ namespace TelleDex.NetworkVideo
 
         private void AddItem(ShortCut current)
         {
-            TelleDex.Deskop.ShortCutButton cell = new ShortCutButton();
+            ShortCutButton cell = new ShortCutButton();
             cell.ShortCut = current;
             cell.IsTabStop = true;
             cell.KeyDown += OnItemKeyDown;

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using System.Windows.Input;
 using Button = System.Windows.Controls.Button;
 
-
 namespace TelleDex.Shell
 {
     public partial class HomePage : Page
@@ -33,16 +32,10 @@ namespace TelleDex.Shell
             this.Unloaded += HomePage_Unloaded;
         }
 
-        
-
         private void HomePage_Unloaded(object sender, RoutedEventArgs e)
         {
             Command.Current.OnRemoteKey -= Current_OnRemoteKey;
         }
-
-       
-       
-
 
         Button currentButton;
         private void button_Click(object sender, RoutedEventArgs e)
@@ -52,27 +45,8 @@ namespace TelleDex.Shell
             Play();
         }
 
-     
-
-       
-
-    
-
-    
-
-       
-
-     
-
-     
-
-     
-
-    
-
         void HomePage_Loaded(object sender, RoutedEventArgs e)
         {
-
 
             Keyboard.Focus(LaunchFilmBrowser);
             Command.Current.CurrentPage = this;
@@ -80,7 +54,6 @@ namespace TelleDex.Shell
             // Fades LayoutRoot from opacity 0 to 1 over 0.5 s.
             Storyboard sb = (Storyboard)this.FindResource("intro");
             sb.Begin(this);
-
 
         }
 
@@ -151,18 +124,15 @@ namespace TelleDex.Shell
                 Command.Current.NavigateVideo();
             }
 
-
             if (currentButton == musicBtn)
             {
                 Command.Current.NavigateMusic();
             }
 
-
             if (currentButton == pictureBtn)
             {
                 Command.Current.NavigatePicture();
             }
-
 
             if (currentButton == deskopBtn)
             {
@@ -174,15 +144,12 @@ namespace TelleDex.Shell
                 Command.Current.NavigateCDRom();
             }
 
-
             // After navigating, the page stops listening to remote keys until HomePage_Loaded
             // subscribes again. Removing a handler that is not attached does nothing, so the later
             // removal in HomePage_Unloaded has no effect.
             Command.Current.OnRemoteKey -= Current_OnRemoteKey;
 
         }
-
-
 
         private void LaunchFilmBrowser_Click(object sender, RoutedEventArgs e)
         {

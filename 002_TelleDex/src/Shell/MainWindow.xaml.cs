@@ -136,9 +136,8 @@ namespace TelleDex.Shell
 
         private void NotifyIconSetup_Click(object sender, RoutedEventArgs e)
         {
-            fmMain f = new fmMain();
             // Blocks until the setup dialog is closed.
-            f.ShowDialog();
+            new fmMain().ShowDialog();
         }
         private void NotifyIconManager_Click(object sender, RoutedEventArgs e)
         {
